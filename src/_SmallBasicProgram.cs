@@ -7,7 +7,7 @@ internal sealed class _SmallBasicProgram
     static Primitive counter;
 
     static Primitive val;
-    static Primitive goto_;
+    static Primitive endLine;
     static Primitive diff;
     static Primitive lineIndex;
 
@@ -25,9 +25,9 @@ internal sealed class _SmallBasicProgram
             val = Microsoft.SmallBasic.Library.File.ReadLine("c:\\Users\\Operator\\Desktop\\Data-universum\\2) Lego Creations\\CNC Drehbank\\Save.txt", counter);
             if((val==0))
             {
-                // goto_ is set only here, when the first line holding 0 is reached. The reverse
+                // endLine is set only here, when the first line holding 0 is reached. The reverse
                 // passes count down from it, so it must be found in this pass.
-                goto_ = counter;
+                endLine = counter;
                 // Jumping counter to 4200 lets this iteration finish and then leaves the loop
                 // after counter += 1. The 0 value is still driven to, so axis A returns to 0 at
                 // the end of the pass.
@@ -66,8 +66,8 @@ internal sealed class _SmallBasicProgram
         while((counter<=4200))
         {
             // This walks the lines backwards from the one before the 0 line toward line 1. For
-            // example, goto_ 10 reads lines 9, 8, down to 1.
-            lineIndex = goto_ - counter;
+            // example, endLine 10 reads lines 9, 8, down to 1.
+            lineIndex = endLine - counter;
             // Once the first line is passed, counter jumps to 4200 so this is the last iteration.
             if(lineIndex<=0)
             {
@@ -131,7 +131,7 @@ internal sealed class _SmallBasicProgram
         counter = 1;
         while((counter<=4200))
         {
-            lineIndex = goto_ - counter;
+            lineIndex = endLine - counter;
             if(lineIndex<=0)
             {
                 counter = 4200;
